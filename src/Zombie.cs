@@ -1,0 +1,16 @@
+public class Zombie : AbstractEnemy
+{
+    [UnityEngine.SerializeField] private float _attackDamage;
+    protected override void OnReachTarget()
+    {
+        // At most one hit per attackDelay; the timer restarts even without a health target.
+        if (UnityEngine.Time.time - lastAttackTime >= attackDelay)
+        {
+            if (_PlayerHealth != null)
+            {
+                _PlayerHealth.LooseHealth(_attackDamage);
+            }
+            lastAttackTime = UnityEngine.Time.time;
+        }
+    }
+}
