@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Weapon : MonoBehaviour
+{
+    public string weaponName;
+}
