@@ -147,7 +147,10 @@ public class GameTests
         Assert.True(zone.activeSelf);
 
         Set(switchZone, "_targetWeaponName", "Arc");
-        zone.SendMessage("OnTriggerEnter2D", Tagged("Ennemi", "Enemy").AddComponent<Collider2D>());
+        // A collider below the player counts only when its own object is tagged "Player".
+        Collider2D child = new GameObject("Bouclier").AddComponent<Collider2D>();
+        child.transform.parent = player.transform;
+        zone.SendMessage("OnTriggerEnter2D", child);
         Assert.Equal(0, manager.CurrentIndex);
         zone.SendMessage("OnTriggerEnter2D", playerCollider);
         Assert.Equal(1, manager.CurrentIndex);
