@@ -1,19 +1,7 @@
 // Plays the engine's part for one small scene built from the game's classes.
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
-
-// Sets a serialized field as the inspector does, wherever in the class chain it is declared.
-static void Set(object target, string field, object value)
-{
-    Type type = target.GetType();
-    while (type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic) == null)
-    {
-        type = type.BaseType;
-    }
-    type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
-}
 
 static GameObject Place(string name, float x, float y)
 {
@@ -27,28 +15,22 @@ player.tag = "Player";
 Collider2D playerCollider = player.AddComponent<Collider2D>();
 PlayerHealth health = player.AddComponent<PlayerHealth>();
 WeaponManager weapons = player.AddComponent<WeaponManager>();
-Set(weapons, "_weapons", new[] { "Epee", "Arc", "Baton" }.Select(name =>
-{
-    Weapon weapon = new GameObject(name).AddComponent<Weapon>();
-    weapon.weaponName = name;
-    weapon.transform.parent = player.transform;
-    return weapon;
-}).ToArray());
+Engine.Arm(weapons, "Epee", "Arc", "Baton");
 
 GameObject ogreObject = Place("Ogre", 4f, 0f);
 ogreObject.AddComponent<EnemyStatus>();
 Ogre ogre = ogreObject.AddComponent<Ogre>();
 ogre.deathSounds = new[] { new AudioClip { name = "ogre_mort", length = 1.2f } };
 ogre.frozenDeathSound = new AudioClip { name = "ogre_mort_gel", length = 1f };
-Set(ogre, "_attackDamage", 10f);
-Set(Place("Zombie", -4f, 0f).AddComponent<Zombie>(), "_attackDamage", 5f);
-Set(Place("mobEnfer", 0f, -4f).AddComponent<mobEnfer>(), "_attackDamage", 8f);
+Engine.Set(ogre, "_attackDamage", 10f);
+Engine.Set(Place("Zombie", -4f, 0f).AddComponent<Zombie>(), "_attackDamage", 5f);
+Engine.Set(Place("mobEnfer", 0f, -4f).AddComponent<mobEnfer>(), "_attackDamage", 8f);
 
 GameObject zone = Place("Zone", 2f, 2f);
 zone.AddComponent<Collider2D>();
 WeaponSwitchZone switchZone = zone.AddComponent<WeaponSwitchZone>();
 zone.SendMessage("Reset");
-Set(switchZone, "_targetWeaponName", "Baton");
+Engine.Set(switchZone, "_targetWeaponName", "Baton");
 
 Place("Objectif", 0f, 10f).tag = "Objectif";
 TargetIndicator indicator = player.AddComponent<TargetIndicator>();
@@ -62,8 +44,7 @@ Time.deltaTime = 0.25f;
 float start = health.Health;
 while (health.Health == start && Time.time < 60f)
 {
-    Time.time += Time.deltaTime;
-    GameObject.Scene.ToList().ForEach(o => o.SendMessage("Update"));
+    Engine.Frame();
 }
 Console.WriteLine($"Santé du joueur : {health.Health} (t = {Time.time} s)");
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -20,23 +19,11 @@ public class GameTests
         Console.SetOut(_console);
     }
 
-    // Sets a serialized field as the inspector does, wherever in the class chain it is declared.
-    private static void Set(object target, string field, object value)
-    {
-        Type type = target.GetType();
-        while (type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic) == null)
-        {
-            type = type.BaseType;
-        }
-        type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
-    }
-
     private static void Frames(int count)
     {
         for (int i = 0; i < count; i++)
         {
-            Time.time += Time.deltaTime;
-            GameObject.Scene.ToList().ForEach(o => o.SendMessage("Update"));
+            Engine.Frame();
         }
     }
 
@@ -50,13 +37,7 @@ public class GameTests
     private static WeaponManager Armed(GameObject player)
     {
         WeaponManager manager = player.AddComponent<WeaponManager>();
-        Set(manager, "_weapons", new[] { "Epee", "Arc", "Baton" }.Select(n =>
-        {
-            Weapon weapon = new GameObject(n).AddComponent<Weapon>();
-            weapon.weaponName = n;
-            weapon.transform.parent = player.transform;
-            return weapon;
-        }).ToArray());
+        Engine.Arm(manager, "Epee", "Arc", "Baton");
         player.SendMessage("Start");
         return manager;
     }
@@ -73,7 +54,7 @@ public class GameTests
         PlayerHealth health = Tagged("Joueur", "Player").AddComponent<PlayerHealth>();
         GameObject enemy = Tagged("Ennemi", "Untagged", 5f);
         Component component = (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(enemyType).Invoke(enemy, null);
-        Set(component, "_attackDamage", 10f);
+        Engine.Set(component, "_attackDamage", 10f);
         enemy.SendMessage("Start");
 
         // Speed 2 over 0.25 s frames: 8 frames to come within reach, a hit on the 9th (t = 2.25).
@@ -137,16 +118,16 @@ public class GameTests
         WeaponSwitchZone switchZone = zone.AddComponent<WeaponSwitchZone>();
         zone.SendMessage("Reset");
         Assert.True(zoneCollider.isTrigger);
-        Set(switchZone, "_oneShot", true);
-        Set(switchZone, "_targetWeaponIndex", 2);
+        Engine.Set(switchZone, "_oneShot", true);
+        Engine.Set(switchZone, "_targetWeaponIndex", 2);
 
         // An unknown name fails without trying the index, and a one-shot zone stays on.
-        Set(switchZone, "_targetWeaponName", "Hache");
+        Engine.Set(switchZone, "_targetWeaponName", "Hache");
         zone.SendMessage("OnTriggerEnter2D", playerCollider);
         Assert.Equal(0, manager.CurrentIndex);
         Assert.True(zone.activeSelf);
 
-        Set(switchZone, "_targetWeaponName", "Arc");
+        Engine.Set(switchZone, "_targetWeaponName", "Arc");
         // A collider below the player counts only when its own object is tagged "Player".
         Collider2D child = new GameObject("Bouclier").AddComponent<Collider2D>();
         child.transform.parent = player.transform;
