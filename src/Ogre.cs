@@ -44,5 +44,13 @@ public class Ogre : AbstractEnemy
         SoundFX.PlayAt(s != null && s.IsFrozen && frozenDeathSound != null
             ? frozenDeathSound
             : SoundFX.Pick(deathSounds), transform.position, deathSoundVolume, 1.3f);
+        if (s != null && s.IsBurning)
+        {
+            SoundFX.PlayAt(SoundFX.Pick(fireDeathSounds), transform.position, deathSoundVolume, 1.3f);
+        }
+        if (s != null && s.IsPoisoned)
+        {
+            SoundFX.PlayAt(poisonDeathSound, transform.position, deathSoundVolume, 1.3f);
+        }
     }
 }
